@@ -44,8 +44,8 @@ public class NoteInteractionManager : MonoBehaviour
                 break;
             }
         }
-        // Notes not listed in noteInteractables are ignored.
-        if(index != -1)
+        // Notes not listed in noteInteractables, or pressed after the last one, are ignored.
+        if(index != -1 && currentNote < noteOrder.Length)
         {
             if (index == noteOrder[currentNote])
             {

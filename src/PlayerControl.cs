@@ -35,7 +35,19 @@ public class PlayerControl : MonoBehaviour
             {
                 GetComponent<SpriteRenderer>().flipX = false;
             }
+        }
+        else
+        {
+            // Without this, the walk animation would keep its last speed while frozen.
+            anim.SetFloat("speed", 0);
+        }
+    }
 
+    void Update()
+    {
+        // A key is down for one rendered frame, and such a frame may run no fixed step.
+        if (!occupied)
+        {
             if (Input.GetKeyDown(KeyCode.Space) && PlayerInfo.Instance.currentInteractable != null)
             {
                 PlayerInfo.Instance.currentInteractable.Interact();
@@ -44,11 +56,6 @@ public class PlayerControl : MonoBehaviour
             {
                 ShiftHandler.Instance.Shift();
             }
-        }
-        else
-        {
-            // Without this, the walk animation would keep its last speed while frozen.
-            anim.SetFloat("speed", 0);
         }
     }
 }
